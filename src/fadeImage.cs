@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.UI;
+ 
+public class fadeImage : MonoBehaviour {
+	public Animator anim;
+	
+	// Use this for initialization
+	void Start () {
+		
+		
+		// Overwrites any Inspector-assigned Animator, so this GameObject must have one.
+		anim = GetComponent<Animator>();
+		
+		
+	}
+	
+	// Method to Start game on cick
+	public void StartGame()
+	{
+		anim.Play("fade");
+		// Loads the scene at build index 1.
+		Application.LoadLevel(1);
+
+	}
+
+	// Update is called once per frame
+	void Update () 
+	{
+		
+	}
+
+	public void anima()
+	{
+		Debug.Log("anim");
+		
+	}
+}
