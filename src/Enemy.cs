@@ -27,7 +27,7 @@ public class Enemy : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-		// Frames 0 to 49 and 50 to 99 translate the same way; only the animator flags flip at 0
+		// Frames 0 to 49 walk right and 50 to 99 walk back left; the animator flags flip at 0
 		// and 50, and the counter wraps at 100.
 		if (num < 50) {
 			if (num == 0) {
@@ -35,7 +35,7 @@ public class Enemy : MonoBehaviour
 				anim.SetBool ("direita", true);
 			}
 			// Integer division is avoided because Vector2 / int is a float division.
-			transform.Translate (Vector2.left / moveSpeed);
+			transform.Translate (Vector2.right / moveSpeed);
 			num = num + 1;
 		} else if (num >= 50 && num < 100) {
 			if (num == 50) {
