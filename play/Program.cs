@@ -9,7 +9,8 @@ public static class Program {
 		Register();
 		Application.LoadLevel(0);
 		Engine.EndFrame();
-		for (string line; Print() && (line = Console.ReadLine()) != null;) {
+		Print();
+		for (string line; (line = Console.ReadLine()) != null; Print()) {
 			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 3 && words[0] == "send") {
 				var target = GameObject.Find(words[1]);
@@ -18,15 +19,15 @@ public static class Program {
 				Engine.EndFrame();
 				continue;
 			}
-			var keys = int.TryParse(words.FirstOrDefault(), out int frames) ? words[1..] : words;
-			if (keys == words) frames = 1;
+			bool counted = int.TryParse(words.FirstOrDefault(), out int frames);
+			var keys = counted ? words[1..] : words;
 			var unknown = keys.FirstOrDefault(k => !Enum.GetNames<KeyCode>().Contains(k));
 			if (unknown != null) { Console.WriteLine("unknown key " + unknown); continue; }
-			for (int i = 0; i < frames; i++) Engine.Frame(keys.Select(Enum.Parse<KeyCode>).ToArray());
+			for (int i = 0; i < (counted ? frames : 1); i++) Engine.Frame(keys.Select(Enum.Parse<KeyCode>).ToArray());
 		}
 	}
 
-	static bool Print() {
+	static void Print() {
 		Console.WriteLine("scene " + Application.loadedLevel);
 		foreach (var o in Engine.objects.Where(o => o.activeSelf)) {
 			var angles = o.transform.rotation.eulerAngles;
@@ -34,7 +35,6 @@ public static class Program {
 			var bools = anim?.bools.Where(b => b.Value).Select(b => b.Key);
 			Console.WriteLine($"  {o.name} {o.transform.position} y {angles.y:0.#} z {angles.z:0.#} {o.GetComponent<Text>()?.text} {anim?.state} {string.Join(" ", bools ?? [])}".TrimEnd());
 		}
-		return true;
 	}
 
 	public static void Register() => Engine.scenes = new Action[] { Menu, Phase, Phase, Phase, Phase, Lost, Won };
