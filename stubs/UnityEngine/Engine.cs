@@ -11,6 +11,7 @@ public static class Engine {
 	public static readonly List<GameObject> objects = new();
 	internal static readonly List<GameObject> doomed = new();
 	static HashSet<(Collider2D, Collider2D)> touching = new();
+	const float e = 1e-4f;
 
 	public static void Frame(params KeyCode[] keys) {
 		Input.before = Input.held;
@@ -51,10 +52,8 @@ public static class Engine {
 
 	static IEnumerable<Component> Running() => from o in objects.ToArray() from c in o.components.ToArray() where Live(o) select c;
 
-	static bool Overlap(Collider2D a, Collider2D b) {
-		const float e = 1e-4f;
-		return a.min.x <= b.max.x + e && b.min.x <= a.max.x + e && a.min.y <= b.max.y + e && b.min.y <= a.max.y + e;
-	}
+	static bool Overlap(Collider2D a, Collider2D b) =>
+		a.min.x <= b.max.x + e && b.min.x <= a.max.x + e && a.min.y <= b.max.y + e && b.min.y <= a.max.y + e;
 
 	static void Physics() {
 		var colliders = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<Collider2D>()).ToList();
@@ -65,7 +64,7 @@ public static class Engine {
 			body.transform.position += body.velocity * Time.deltaTime;
 			// A body that comes down onto a solid collider of an object without a body rests on its top.
 			foreach (var c in colliders)
-				if (!c.isTrigger && c.GetComponent<Rigidbody2D>() == null && !Physics2D.Ignored(box, c) && bottom >= c.max.y - 1e-4f && box.min.y <= c.max.y
+				if (!c.isTrigger && c.GetComponent<Rigidbody2D>() == null && !Physics2D.Ignored(box, c) && bottom >= c.max.y - e && box.min.y <= c.max.y
 					&& box.min.x <= c.max.x && c.min.x <= box.max.x) {
 					body.transform.position += new Vector3(0, c.max.y - box.min.y);
 					body.velocity.y = 0;
