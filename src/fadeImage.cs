@@ -18,8 +18,6 @@ public class fadeImage : MonoBehaviour {
 	public void StartGame()
 	{
 		anim.Play("fade");
-		// Loads the scene at build index 1.
-		Application.LoadLevel(1);
 
 	}
 
@@ -29,9 +27,10 @@ public class fadeImage : MonoBehaviour {
 		
 	}
 
+	// Animation event at the end of the fade: loads the scene at build index 1.
 	public void anima()
 	{
 		Debug.Log("anim");
-		
+		Application.LoadLevel(1);
 	}
 }

@@ -31,6 +31,9 @@ public class GameTests {
 		Find("Fade").SendMessage("StartGame");
 		Assert.Equal("fade", Anim("Fade").state);
 		Engine.EndFrame();
+		Assert.Equal(0, Application.loadedLevel);
+		Find("Fade").SendMessage("anima");
+		Engine.EndFrame();
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
