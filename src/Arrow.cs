@@ -29,8 +29,8 @@ public class Arrow : MonoBehaviour {
 		} else if (obj.gameObject.tag == "gruda") {
 			// On a "gruda" surface the flying arrow is swapped for a stuck copy that keeps its x
 			// and y rotation but has z reset to 0.
-			GameObject postped = (GameObject) Instantiate(arrow, transform.position, Quaternion.identity);
-			postped.transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, transform.localEulerAngles.y,  0);
+			GameObject stuckArrow = Instantiate(arrow, transform.position, Quaternion.identity);
+			stuckArrow.transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, transform.localEulerAngles.y,  0);
 			Destroy(gameObject);
 		}
     }
