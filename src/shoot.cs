@@ -17,7 +17,7 @@ public class shoot : MonoBehaviour {
 				// The displayed arrow hides while cooling down and reappears once the counter
 				// reaches 50.
 				fakeArrow.SetActive(false);
-				Instantiate((arrow), transform.position, transform.rotation);       
+				Instantiate(arrow, transform.position, transform.rotation);       
 				tempo = 0;
 				arrowQtd += 1;
 			}
